@@ -21,11 +21,9 @@ namespace TalviLin {
     }
 
     public void OnReceived() {
-      // The cast makes the check use Unity's object truthiness, which is false for a destroyed or
+      // The check uses Unity's object truthiness, which is false for a destroyed or
       // unresolved GameObject, not only null.
-      UnityEngine.Object @object = (UnityEngine.Object)this.target;
-
-      if (@object) {
+      if (this.target) {
         AkSoundEngine.PostEvent(this.tokenName, this.target);
       } else {
         UnityEngine.Debug.LogError("[TalviLinPlugin]: Could not locate target of NetworkMessage");
