@@ -89,7 +89,6 @@ namespace TalviLin {
         tokenName = speechInfo.token,
         target    = self.currentCharacterBody.gameObject,
       }.Send(NetworkDestination.Clients);
-      return;
     }
   }
 }
